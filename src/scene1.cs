@@ -624,7 +624,7 @@ public class scene1 : MonoBehaviour {
 		carry_sound_TEXT.Play();
 		Invoke ("move_text_back_4",2.5f);
 
-		carry_sound_TEXT.Play();
+		truck_sound.Play();
 
 		iTween.MoveTo(GameObject.Find ("carry_machine"), iTween.Hash ("x", 12.32, "easetype", iTween.EaseType.linear, "speed", 2,"oncomplete","stopeTyreAnim2","onCompleteTarget",this.gameObject));
 
