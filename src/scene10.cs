@@ -166,8 +166,7 @@ public class scene10 : MonoBehaviour {
 	void saltButton()
 	{
 		button_sound.Play ();
-		// Uses the same particle as tggaButton. button_particle_4 is never played here.
-		button_particle_3.Play ();
+		button_particle_4.Play ();
 		move_sound.Play ();
 		iTween.MoveTo (GameObject.Find ("salt"), iTween.Hash ("x", -3.27f, "islocal",true,"time", 0.5f, "easetype", iTween.EaseType.linear));
 		GameObject.Find ("ch_3").GetComponent<tk2dButton> ().enabled = false;

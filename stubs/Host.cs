@@ -13,7 +13,7 @@ namespace UnityEngine
     public static class Host
     {
         public const float FrameTime = 1f / 60;
-        const double Epsilon = 1e-9;
+        const double Epsilon = 1e-6;
 
         sealed class Scene
         {
