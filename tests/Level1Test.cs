@@ -51,9 +51,9 @@ public class Level1Test
         Assert.Equal(0f, At("tk2dCamera").x, 2);
         Assert.Equal(0.43f, At("stone_break_machine").x, 2);
 
-        Assert.StartsWith("sent", Tap("stone_on_button", "StoneMachineOnButton"));
+        Sent("stone_on_button", "StoneMachineOnButton");
         Wait(7.1f);
-        Assert.StartsWith("sent", Tap("stone_off_button", "stoneMachineOffButton"));
+        Sent("stone_off_button", "stoneMachineOffButton");
         Hold("LeftButton", "left_button_press", "left_button_release", 5);
         Assert.Equal(-9.19f, At("stone_break_machine").x, 2);
         Wait(1);
@@ -67,12 +67,12 @@ public class Level1Test
         Hold("LeftButton", "left_button_press", "left_button_release", 5);
         Assert.Equal(-8.29f, At("BoringMachine").x, 2);
 
-        Assert.StartsWith("sent", Tap("drill_on_button", "drillOnButton"));
+        Sent("drill_on_button", "drillOnButton");
         Wait(10);
         Assert.InRange(Fill("carry_mud"), 0.1f, 0.9f);
         Wait(10);
         Assert.Equal(1f, Fill("carry_mud"));
-        Assert.StartsWith("sent", Tap("drill_off_button", "drillOffButton"));
+        Sent("drill_off_button", "drillOffButton");
         Assert.True(Obj("carryMud_2").activeSelf);
         Hold("LeftButton", "left_button_press", "left_button_release", 4.5f);
         Assert.Equal(-16.4f, At("BoringMachine").x, 2);
@@ -90,7 +90,7 @@ public class Level1Test
         Assert.Equal(12.32f, At("carry_machine").x, 2);
         Hold("LeftButton", "left_button_press", "left_button_release", 5);
 
-        Assert.StartsWith("sent", Tap("carry_on_button", "CarryMachineOnButton"));
+        Sent("carry_on_button", "CarryMachineOnButton");
         Wait(7);
         Assert.Same(Obj("mud_carriage").transform, Obj("carry_mud_2").transform.parent);
         Assert.Equal(At("mud_carriage").y + 0.8f, At("carry_mud_2").y, 2);

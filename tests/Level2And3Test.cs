@@ -27,7 +27,7 @@ public class Level2And3Test
         Host.Drag("motor", "collider");
         Assert.Equal(new Vector3(3, 3, 0), At("motor"));
 
-        Assert.StartsWith("sent", Tap("truck_front", "truckFrontButton"));
+        Sent("truck_front", "truckFrontButton");
         foreach (var part in truckParts)
             Host.Drag(part, "collider");
         Assert.Equal(new Vector3(2.5f, -2.13f, 0), At("motor"));
@@ -36,7 +36,7 @@ public class Level2And3Test
         Wait(0.1f);
         Assert.True(Enabled("truck_front"));
 
-        Assert.StartsWith("sent", Tap("truck_front", "truckFrontButton"));
+        Sent("truck_front", "truckFrontButton");
         Wait(4);
         Assert.Equal(-10.75f, At("truck").x, 2);
         Assert.Equal(-3.13f, At("next").x, 2);
@@ -54,19 +54,19 @@ public class Level2And3Test
         Assert.True(Script<trigger_tools>("trigger_tools").button_particle_9.isPlaying);
         Wait(0.1f);
 
-        Assert.StartsWith("sent", Tap("on_off", "on_off_button"));
+        Sent("on_off", "on_off_button");
         Assert.False(Obj("on_off_1").activeSelf);
         Wait(4.2f);
-        Assert.StartsWith("sent", Tap("handle_button", "handle_button_2"));
+        Sent("handle_button", "handle_button_2");
         Wait(19);
         Assert.False(Enabled("close button"));
         Wait(1.1f);
-        Assert.StartsWith("sent", Tap("close button", "tankOffButton"));
+        Sent("close button", "tankOffButton");
         Wait(10);
         Assert.InRange(Fill("tank_water"), 0.1f, 0.9f);
         Wait(8);
         Assert.Equal(1f, Fill("tank_water"));
-        Assert.StartsWith("sent", Tap("close button", "tankOffButton"));
+        Sent("close button", "tankOffButton");
         Assert.False(Script<Scene6>("Scene_6").tankShower.isPlaying);
         Wait(1);
         Assert.Equal(20.87f, At("next").x, 2);

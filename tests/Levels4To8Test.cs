@@ -5,8 +5,6 @@ using static Play;
 /// <summary>Levels 4 to 8: tanks, boiling, chemicals and fans.</summary>
 public class Levels4To8Test
 {
-    static void Sent(string button, string message) => Assert.StartsWith("sent", Tap(button, message));
-
     static void Empty(string image) => Assert.InRange(Fill(image), 0f, 0.011f);
 
     [Fact]

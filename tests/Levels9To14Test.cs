@@ -7,8 +7,6 @@ using static Play;
 /// <summary>Levels 9 to 14: filling, capping, sealing, labelling, boxing and the last drive.</summary>
 public class Levels9To14Test
 {
-    static void Sent(string button, string message) => Assert.StartsWith("sent", Tap(button, message));
-
     static SpriteRenderer Sprite(string name) => Obj(name).GetComponent<SpriteRenderer>();
 
     /// <summary>Belt on and off, then the press comes down and shows the round's sprite, six times; the seventh run ends the level.</summary>

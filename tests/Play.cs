@@ -36,6 +36,9 @@ static class Play
 
     public static string Tap(string name, string message) => Host.Tap(name, message);
 
+    /// <summary>A tap that reaches its handler.</summary>
+    public static void Sent(string name, string message) => Assert.StartsWith("sent", Tap(name, message));
+
     /// <summary>Presses, holds for the seconds, releases.</summary>
     public static void Hold(string name, string press, string release, float seconds)
     {
@@ -59,7 +62,7 @@ static class Play
     {
         string printed = Printed(() =>
         {
-            Assert.StartsWith("sent", Tap(next, message));
+            Sent(next, message);
             Wait(0.1f);
         });
         Assert.Contains("scene 15 LoadingScene loaded", printed);
