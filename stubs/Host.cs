@@ -179,7 +179,7 @@ namespace UnityEngine
 
         /// <summary>The object of that name, active or not; a blank one where the scene never had one.</summary>
         public static GameObject Lookup(string name) =>
-            world.Find(o => o.name == name && o.activeSelf) ?? world.Find(o => o.name == name) ?? Find(name);
+            Find(name) ?? world.Find(o => o.name == name);
 
         internal static void Add(GameObject created)
         {
