@@ -50,7 +50,7 @@ public class machstick_Trigger : MonoBehaviour {
 			matchstick_sound.Play();
 			}
 
-			if(other.gameObject.tag=="stove")
+			if(other.gameObject.tag=="stove" && fire.activeSelf)
 			{
 				indicator_4.SetActive(false);
 			fire.SetActive(false);

@@ -343,6 +343,7 @@ public class scene15 : MonoBehaviour
     {
 		scene_complt_sound.Play();
 		scene_complt_Particle.Play();
+		belt_sound.Stop();
         // Slides the next button in from off screen; next_Button only becomes reachable once it is
         // in view.
         iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.41f, "easetype", iTween.EaseType.easeInOutBounce));

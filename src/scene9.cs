@@ -205,6 +205,7 @@ public class scene9 : MonoBehaviour
             indicator_2.SetActive(false);
             enableNextButton();
             GameObject.Find("handle").GetComponent<Animator>().enabled = false;
+            GameObject.Find("handle").GetComponent<tk2dButton>().enabled = false;
         }
 
 

@@ -36,7 +36,7 @@ public class JobsTest
     }
 
     [Fact]
-    public void BackgroundMusicSurvivesSceneLoads()
+    public void BackgroundMusicSurvivesSceneLoadsAndPlaysOnce()
     {
         Open(0);
         var music = Obj("BgSound");
@@ -44,6 +44,16 @@ public class JobsTest
         Host.Load(2);
         Assert.Same(music, GameObject.Find("BgSound"));
         Assert.NotNull(music.GetComponent<BgSoundScript>());
+
+        Host.KeyEscape();
+        Host.Run(0.1f);
+        Assert.Equal(1, Application.loadedLevel);
+        Host.KeyEscape();
+        Host.Run(0.1f);
+        Assert.Equal(0, Application.loadedLevel);
+        music.SetActive(false);
+        Assert.Null(GameObject.Find("BgSound"));
+        music.SetActive(true);
     }
 
     [Fact]
